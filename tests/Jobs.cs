@@ -44,6 +44,14 @@ public class Jobs {
 	}
 
 	[Fact]
+	public void ZombieDiesBelowZeroHp() {
+		Step("50");
+		Assert.Contains("hit, True] [trup, False", Step("50 100"));
+		Assert.Matches("collider True .*trup, True", Step("50 1"));
+		Assert.Contains("collider False", Step("50"));
+	}
+
+	[Fact]
 	public void ZombieFeedsOrIdles() {
 		for (int i = 0; i < 6; i++) Step("50");
 		Assert.Matches("x -10 .*eat, True", Step("50"));

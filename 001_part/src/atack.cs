@@ -51,6 +51,7 @@ public class atack : MonoBehaviour {
 		dacher = hp;
 		target = go.transform;
 		anim = transform.GetComponent <Animator> ();
+		cap = GetComponent <CapsuleCollider> ();
 
 	}
 	void Damage(float damage)
