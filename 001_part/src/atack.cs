@@ -111,7 +111,7 @@ public class atack : MonoBehaviour {
 					speed = 1;
 				}
 				
-				if (Point.transform.position.x == transform.position.x) {
+				if (System.Math.Abs(Point.transform.position.x - transform.position.x) < 1) {
 					eat = true;
 					speed = 0;
 					FixedUpdate ();
