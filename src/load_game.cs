@@ -6,8 +6,7 @@ public class load_game : MonoBehaviour {
 	// Use this for initialization
 	IEnumerator Start () {
 		// A missing "level" key loads index 0; yield waits until loading ends.
-		AsyncOperation async = Application.LoadLevelAsync(PlayerPrefs.GetInt("level"));
-		yield return async;
+		yield return Application.LoadLevelAsync(PlayerPrefs.GetInt("level"));
 	}
 
 }
