@@ -32,7 +32,7 @@ public class atack : MonoBehaviour {
 
 	private GameObject go;
 	private Transform myTransform;
-	public float dacher, coint;
+	public float lastHp, navSpeed;
 	private CapsuleCollider cap;
 
 	private void Awake()
@@ -43,12 +43,12 @@ public class atack : MonoBehaviour {
 	void Start () {
 		audio.Play ();
 		nav = GetComponent<NavMeshAgent> ();
-		coint = nav.speed;
+		navSpeed = nav.speed;
 		go = GameObject.FindWithTag ("Player");
 		target = go.transform;
-		// dacher trails hp; any drop flinches for one frame, halting the agent until coint speed
+		// lastHp trails hp; any drop flinches for one frame, halting the agent until navSpeed
 		// returns.
-		dacher = hp;
+		lastHp = hp;
 		target = go.transform;
 		anim = transform.GetComponent <Animator> ();
 		cap = GetComponent <CapsuleCollider> ();
@@ -70,14 +70,14 @@ public class atack : MonoBehaviour {
 	{
 		if (hp >= 0 && doh == false) {
 
-			if (dacher > hp) {
+			if (lastHp > hp) {
 					hits = true;
 					nav.speed = 0;
 					FixedUpdate ();
-					dacher = hp;
+					lastHp = hp;
 			} else {
 				hits=false;
-				nav.speed = coint;
+				nav.speed = navSpeed;
 			}
 			
 			if (Vector3.Distance(transform.position, target.transform.position) < seeDistance) {
